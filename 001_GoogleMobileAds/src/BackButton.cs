@@ -14,6 +14,7 @@ public class BackButton : MonoBehaviour {
 			if (Application.loadedLevelName == "MainMenu"){
 				Application.Quit();
 			}else if (Application.loadedLevelName == "LudoGame"){
+				if (GameObject.Find("setup")) Destroy(GameObject.Find("setup"));
 				TransitionManager.instance.LoadScene("MainMenu", true);
 			}
 		}

@@ -11,5 +11,6 @@ public class StartGame : MonoBehaviour {
 		GameGUI.isFree = GamePlay.version == Version.Lite;
 		
 		ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default); 
+		Application.LoadLevel("MainMenu");
 	}
 }

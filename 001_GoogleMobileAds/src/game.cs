@@ -9,8 +9,8 @@ public class game : MonoBehaviour
 {
 	public enum Mode {start, setup, move, select, dice, win};
 	public enum Player {off, human, cpu};
-	public enum PlayerTurn {P1 = 1, P2, P3, P4};
-	public enum PieceMode {based, ingame, pack};
+	public enum PlayerTurn {X, P1 = 1, P2, P3, P4};
+	public enum PieceMode {start, ingame, pack};
 	
 	public Player[] players;
 	

@@ -554,7 +554,7 @@ public class piece1 : MonoBehaviour
 				o.GetComponent<piece1>().cField = 0;
 				o.GetComponent<piece1>().road = 0;
 				o.GetComponent<piece1>().nearHome = false;
-				o.GetComponent<piece1>().pMode = game.PieceMode.based;
+				o.GetComponent<piece1>().pMode = game.PieceMode.start;
 				int pb;
 				string baseF = string.Empty;
 				pb = o.GetComponent<piece1>().baseField;

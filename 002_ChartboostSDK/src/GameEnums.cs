@@ -4,9 +4,9 @@
 /// </summary>
 public enum AndroidVersion
 {
-    google = 0,
-    amazon = 1,
-    BarnesNoble = 2,
+    Google = 0,
+    Amazon = 1,
+    Nook = 2,
     samsung = 3,
 }
 
@@ -21,7 +21,7 @@ public enum OtherVersion
 
 public enum Sound
 {
-    click = 0,
+    fxClick = 0,
     badselection = 1,
     foundword = 2,
     failedgame = 3,
@@ -35,7 +35,7 @@ public enum Sound
 public enum Version
 {
     demo = 0,
-    free = 1,
+    Lite = 1,
     full = 2,
 }
 
