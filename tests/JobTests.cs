@@ -53,7 +53,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void A_roll_selects_when_it_can_move_and_else_throws_again_or_passes()
+	public void A_roll_spins_then_throws_again_or_passes_and_ignores_taps_out_of_turn()
 	{
 		Play play = Play.Game(1, 2);
 		play.Do("tap dice");
@@ -185,7 +185,6 @@ public class JobTests
 		AdsManager.Instance.ShowAd();
 		GamePlay.androidversion = AndroidVersion.Nook;
 		AdsManager.Instance.ShowAd();
-		string shown = play.Do("wait 0.1");
 		InOrder(play.Output, "[ad] AdMob interstitial shown", "[ad] Chartboost interstitial shown", "[ad] Chartboost interstitial shown");
 		Assert.Equal(3, play.Output.Split("interstitial shown").Length - 1);
 	}
