@@ -68,7 +68,7 @@ namespace UnityEngine
 			string[] messages = { "Update", "LateUpdate", "OnGUI", "OnGUI" };
 			foreach (string message in messages.Take(click == null ? 3 : 4))
 			{
-				texts.Clear();
+				if (message == "OnGUI") texts.Clear();
 				foreach (MonoBehaviour b in all) if (b && b.started)
 				{
 					GUI.matrix = Matrix4x4.identity;

@@ -122,9 +122,9 @@ namespace UnityEngine
 	/// <summary>Only the scale matrices that GUI.matrix is given.</summary>
 	public struct Matrix4x4
 	{
-		public float m00, m11, m22;
+		public float m00, m11;
 
 		public static Matrix4x4 identity { get { return Scale(new Vector3(1, 1, 1)); } }
-		public static Matrix4x4 Scale(Vector3 v) { return new Matrix4x4 { m00 = v.x, m11 = v.y, m22 = v.z }; }
+		public static Matrix4x4 Scale(Vector3 v) { return new Matrix4x4 { m00 = v.x, m11 = v.y }; }
 	}
 }
