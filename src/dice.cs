@@ -46,7 +46,7 @@ public class dice : MonoBehaviour
 	{
 		// A roll is ignored while the die is still spinning, after a winner is set, or when the
 		// player to move is not human.
-		if (game.gameMode == game.Mode.dice && game.winner == 0 && gameScript.players[(int)game.turn] == game.Player.human && count == false)
+		if (game.gameMode == game.Mode.dice && game.winner == game.PlayerTurn.X && gameScript.players[(int)game.turn] == game.Player.human && count == false)
 		{
 			// The upper bound of Random.Range for ints is exclusive, so this gives 1 to 6.
 			drop = Random.Range(1,7);

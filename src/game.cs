@@ -28,7 +28,7 @@ public class game : MonoBehaviour
 	public GameObject p4o;
 	public static PlayerTurn turn;
 	/// <summary>
-	/// Board occupancy by field number, 1..56. 0 means empty, otherwise it holds the owning player.
+	/// Board occupancy by field number, 1..56. X means empty, otherwise it holds the owning player.
 	/// It is created only when a game starts from setup.
 	/// </summary>
 	public static PlayerTurn[] f;
@@ -82,7 +82,7 @@ public class game : MonoBehaviour
 			players[3] = (Player)ss.p3set;
 			players[4] = (Player)ss.p4set;
 			turn = (PlayerTurn)ss.gTurn;
-			winner = 0;
+			winner = PlayerTurn.X;
 			f = new PlayerTurn[57];		
 		}	
 	}
@@ -103,7 +103,7 @@ public class game : MonoBehaviour
 	
 	public void Update()
 	{
-		if (winner == 0)
+		if (winner == PlayerTurn.X)
 		{
 			CheckForWinner();
 		}	

@@ -67,7 +67,7 @@ public class piece1 : MonoBehaviour
 				for (int i =1 ; i<= closeField; i++)
 				{
 					pl = cField + i;
-					if (game.f[pl] == 0)
+					if (game.f[pl] == game.PlayerTurn.X)
 					{
 						p++;
 					}
@@ -96,7 +96,7 @@ public class piece1 : MonoBehaviour
 	public void OnMouseUp()
 	{
 		// If the main script is in "select" mode and no winner yet
-		if (game.gameMode == game.Mode.select && game.winner == 0)
+		if (game.gameMode == game.Mode.select && game.winner == game.PlayerTurn.X)
 		{
 			// Check which player is entitled to move (based on color based on tag)
 			switch(tag)
@@ -204,7 +204,7 @@ public class piece1 : MonoBehaviour
 			}
 		}
 		// if a s six has been rolled, and the field where the piece would land is empty (or taken by another player) then move the piece there. Throw again, either change mode to "dice" or "select)
-		if (game.diceNo == 6 && pMode == 0 && game.f[sField] != game.turn)
+		if (game.diceNo == 6 && pMode == game.PieceMode.start && game.f[sField] != game.turn)
 		{
 			Vector3 sFieldPosition = new Vector3(0,0,0);
 			switch (game.turn)
@@ -219,7 +219,7 @@ public class piece1 : MonoBehaviour
 			pMode = game.PieceMode.ingame;
 			cField = sField;
 			
-			if (game.f[sField] != 0 && game.f[sField] != game.turn)
+			if (game.f[sField] != game.PlayerTurn.X && game.f[sField] != game.turn)
 			{
 				toEatP = (int)game.f[sField];
 				toEatF = sField;
@@ -291,7 +291,7 @@ public class piece1 : MonoBehaviour
 		{
 			// Only fields that are empty at this point become hop points, so occupied fields along
 			// the way are passed over.
-			if (game.f[FL[i]] == 0)
+			if (game.f[FL[i]] == game.PlayerTurn.X)
 			{
 				pos = GameObject.FindWithTag(FL[i].ToString()).transform.position;
 				moveList[piece] = pos;
@@ -303,7 +303,7 @@ public class piece1 : MonoBehaviour
 		int lf = FL[lastField()];
 		// A rival on the last field is added as the final hop and marked for capture once the move
 		// finishes.
-		if (game.f[lf] != 0 && game.f[lf] != game.turn)
+		if (game.f[lf] != game.PlayerTurn.X && game.f[lf] != game.turn)
 		{
 			toEatP = (int)game.f[lf];
 			toEatF = lf;
@@ -315,7 +315,7 @@ public class piece1 : MonoBehaviour
 		startPos = transform.position;
 		// Occupancy is updated at once, before the animation, so other checks during the move
 		// already see the piece on its target.
-		game.f[cField] = 0;
+		game.f[cField] = game.PlayerTurn.X;
 		game.f[lf] = game.turn;
 		cField = lf;
 		
@@ -429,7 +429,7 @@ public class piece1 : MonoBehaviour
 	public bool CanIMove(int dc, game.PlayerTurn p)
 	{
 		// if player is in base, and has a six, check if prospective field is free
-		if (pMode == 0)
+		if (pMode == game.PieceMode.start)
 		{
 			if (dc == 6)
 			{
@@ -698,7 +698,7 @@ public class piece1 : MonoBehaviour
 		if (nearHome == false)
 		{	
 			cf = GetTargetField(cField, game.diceNo);
-			if (game.f[cf] != 0 && game.f[cf] != game.turn)
+			if (game.f[cf] != game.PlayerTurn.X && game.f[cf] != game.turn)
 			{
 				return true;
 			}
@@ -710,7 +710,7 @@ public class piece1 : MonoBehaviour
 			{
 				return false;
 			}
-			if (game.f[cf] != 0 && game.f[cf] != game.turn)
+			if (game.f[cf] != game.PlayerTurn.X && game.f[cf] != game.turn)
 			{
 				return true;
 			}
