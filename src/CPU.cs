@@ -57,7 +57,6 @@ public class CPU : MonoBehaviour {
 	public void SelectPiece(){
 		
 		int[] scores = new int[4];
-		int score= 0;
 		int maxscore = 0;
 		int sPiece = 0;
 		switch(game.turn){
@@ -68,9 +67,8 @@ public class CPU : MonoBehaviour {
 					}
 					
 					for (int i = 0; i < 4; i++){
-						score = scores[i];
-						if (score > maxscore){
-							maxscore = score;
+						if (scores[i] > maxscore){
+							maxscore = scores[i];
 							sPiece = i;
 						}
 					}
@@ -87,9 +85,8 @@ public class CPU : MonoBehaviour {
 					}
 					
 					for (int i = 0; i < 4; i++){
-						score = scores[i];
-						if (score > maxscore){
-							maxscore = score;
+						if (scores[i] > maxscore){
+							maxscore = scores[i];
 							sPiece = i;
 						}
 					}
@@ -106,9 +103,8 @@ public class CPU : MonoBehaviour {
 					}
 					
 					for (int i = 0; i < 4; i++){
-						score = scores[i];
-						if (score > maxscore){
-							maxscore = score;
+						if (scores[i] > maxscore){
+							maxscore = scores[i];
 							sPiece = i;
 						}
 					}
@@ -125,9 +121,8 @@ public class CPU : MonoBehaviour {
 					}
 					
 					for (int i = 0; i < 4; i++){
-						score = scores[i];
-						if (score > maxscore){
-							maxscore = score;
+						if (scores[i] > maxscore){
+							maxscore = scores[i];
 							sPiece = i;
 						}
 					}
@@ -156,9 +151,8 @@ public class CPU : MonoBehaviour {
 		
 		//start piece
 		if (pmode == game.PieceMode.start && game.diceNo == 6){
-			int startSq = pieceScript.sField;
 			// The mover's own piece on the start square blocks entering, so this piece scores 0.
-			if (game.f[startSq] != game.turn){
+			if (game.f[pieceScript.sField] != game.turn){
 				score += newPiece;
 			}else{
 				return 0;
@@ -168,19 +162,15 @@ public class CPU : MonoBehaviour {
 		}
 
 		if (pmode == game.PieceMode.ingame) {
-			bool canMove = pieceScript.CanCPUMove();
-			if (canMove){
+			if (pieceScript.CanCPUMove()){
 				score += 100;
-				bool isEat = pieceScript.CanCPUEat();
-				if (isEat){
+				if (pieceScript.CanCPUEat()){
 					score += canEat;
 				}
-				bool isHouse = pieceScript.IsCPUHouse();
-				if (isHouse){
+				if (pieceScript.IsCPUHouse()){
 					score += inHouse;
 				}
-				int road = pieceScript.road;
-				score += road * roadValue;
+				score += pieceScript.road * roadValue;
 			}else{
 				return 0;
 			}

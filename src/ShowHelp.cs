@@ -95,11 +95,11 @@ public class ShowHelp : MonoBehaviour {
 	
 	void SetHeightRatioNormal()
 	{
-		heightRatio = (float)Screen.height / (float)DEFAULT_SCREEN_HEIGHT;
+		heightRatio = (float)Screen.height / DEFAULT_SCREEN_HEIGHT;
 	}
 	
 	void SetHeightRatioIpad3()
 	{
-		heightRatio = (float)Screen.height / (float)DEFAULT_SCREEN_HEIGHT_IPAD3;
+		heightRatio = (float)Screen.height / DEFAULT_SCREEN_HEIGHT_IPAD3;
 	}
 }

@@ -92,9 +92,7 @@ public class dice : MonoBehaviour
 	// to "move" mode or new player (based on choice)
 	public void ChangeMode()
 	{
-		bool canIMove = CheckForMove();
-		
-		if (canIMove == true)
+		if (CheckForMove())
 		{
 			game.gameMode = game.Mode.select;
 			cpuScript.isSelect = false;
@@ -137,8 +135,7 @@ public class dice : MonoBehaviour
 		// count stays null if turn is not P1..P4, and then this loop throws.
 		foreach (GameObject o in count)
 		{	
-			bool move = o.GetComponent<piece1>().CanIMove(drop, p);
-			if (move == true)
+			if (o.GetComponent<piece1>().CanIMove(drop, p))
 			{
 				return true;
 			}

@@ -121,8 +121,7 @@ public class game : MonoBehaviour
 			for (int i = 1; i<=4; i++)
 			{
 				Vector3 pos = GameObject.Find(p1base[i]).transform.position;
-				GameObject go;
-				go = Instantiate(p1o, pos, Quaternion.identity) as GameObject;
+				GameObject go = Instantiate(p1o, pos, Quaternion.identity) as GameObject;
 				p1start[i] = 1;
 				p1pieces[i-1] = go;
 				go.GetComponent<piece1>().baseField = i;			
@@ -136,8 +135,7 @@ public class game : MonoBehaviour
 			for (int i = 1; i<=4; i++)
 			{
 				Vector3 pos = GameObject.Find(p2base[i]).transform.position;
-				GameObject go;
-				go = Instantiate(p2o, pos, Quaternion.identity) as GameObject;
+				GameObject go = Instantiate(p2o, pos, Quaternion.identity) as GameObject;
 				p2start[i] = 1;
 				p2pieces[i-1] = go;	
 				go.GetComponent<piece1>().baseField = i;		
@@ -151,8 +149,7 @@ public class game : MonoBehaviour
 			for (int i = 1; i<=4; i++)
 			{
 				Vector3 pos = GameObject.Find(p3base[i]).transform.position;
-				GameObject go;
-				go = Instantiate(p3o, pos, Quaternion.identity) as GameObject;
+				GameObject go = Instantiate(p3o, pos, Quaternion.identity) as GameObject;
 				p3start[i] = 1;
 				p3pieces[i-1] = go;	
 				go.GetComponent<piece1>().baseField = i;			
@@ -166,8 +163,7 @@ public class game : MonoBehaviour
 			for (int i = 1; i<=4; i++)
 			{
 				Vector3 pos = GameObject.Find(p4base[i]).transform.position;
-				GameObject go;
-				go = Instantiate(p4o, pos, Quaternion.identity) as GameObject;
+				GameObject go = Instantiate(p4o, pos, Quaternion.identity) as GameObject;
 				p4start[i] = 1;
 				p4pieces[i-1] = go;	
 				go.GetComponent<piece1>().baseField = i;				
@@ -239,8 +235,7 @@ public class game : MonoBehaviour
 		
 		foreach (GameObject o in count)
 		{	
-			PieceMode p1 = o.GetComponent<piece1>().pMode;
-			if (p1 == PieceMode.ingame)
+			if (o.GetComponent<piece1>().pMode == PieceMode.ingame)
 			{
 				counter++;
 			}
@@ -279,15 +274,12 @@ public class game : MonoBehaviour
 		int p2Win = 0;
 		int p3Win = 0;
 		int p4Win = 0;
-		int p1start = 0;
-		int pl = 0;
 		
 		// 53 + 3 = 56, the last valid index of f.
-		p1start = 53;
+		int homeStart = 53;
 		for (int i = 0; i<4; i++)
 		{
-			pl = p1start+i; 
-			if (f[pl] == PlayerTurn.P1)
+			if (f[homeStart+i] == PlayerTurn.P1)
 			{
 				p1Win++;
 			}
@@ -302,11 +294,10 @@ public class game : MonoBehaviour
 			return;
 		}
 		
-		p1start = 11;
+		homeStart = 11;
 		for (int i = 0; i<4; i++)
 		{
-			pl = p1start+i; 
-			if (f[pl] == PlayerTurn.P2)
+			if (f[homeStart+i] == PlayerTurn.P2)
 			{
 				p2Win++;
 			}
@@ -321,11 +312,10 @@ public class game : MonoBehaviour
 			return;
 		}
 		
-		p1start = 25;
+		homeStart = 25;
 		for (int i = 0; i<4; i++)
 		{
-			pl = p1start+i; 
-			if (f[pl] == PlayerTurn.P3)
+			if (f[homeStart+i] == PlayerTurn.P3)
 			{
 				p3Win++;
 			}
@@ -340,11 +330,10 @@ public class game : MonoBehaviour
 			return;
 		}
 		
-		p1start = 39;
+		homeStart = 39;
 		for (int i = 0; i<4; i++)
 		{
-			pl = p1start+i; 
-			if (f[pl] == PlayerTurn.P4)
+			if (f[homeStart+i] == PlayerTurn.P4)
 			{
 				p4Win++;
 			}

@@ -57,17 +57,13 @@ public class piece1 : MonoBehaviour
 		{
 			// Check if all home-fields are occupied. If so, set to "pack" and remove pieces from selection
 			int p = 0 ;
-			int closeField = 0;
-			int pl = 0;
-			
-			closeField = fieldLimit - cField;
+			int closeField = fieldLimit - cField;
 			
 			if (closeField> 0)
 			{
 				for (int i =1 ; i<= closeField; i++)
 				{
-					pl = cField + i;
-					if (game.f[pl] == game.PlayerTurn.X)
+					if (game.f[cField + i] == game.PlayerTurn.X)
 					{
 						p++;
 					}
@@ -161,12 +157,9 @@ public class piece1 : MonoBehaviour
 				{
 					// If eaten last copiece in h, get six and throw again
 					// otherway, check for multiple jumps
-					bool canIMove;
-					
 					if (game.diceNo == 6)
 					{
-						canIMove = CheckForMove();
-						if (canIMove == true)
+						if (CheckForMove())
 						{
 							return;
 						}
@@ -182,8 +175,7 @@ public class piece1 : MonoBehaviour
 					}
 					else
 					{
-						canIMove = CheckForMove();
-						if (canIMove == true)
+						if (CheckForMove())
 						{
 							return;
 						}
@@ -498,9 +490,8 @@ public class piece1 : MonoBehaviour
 			// point, producing the jump.
 			counter+=5*Time.deltaTime;
 			
-			float pnumber = moveCurve.Evaluate(counter);
 			Vector3 npos = Vector3.Lerp(startPos, moveList[cmove], counter);
-			npos.y = pnumber;
+			npos.y = moveCurve.Evaluate(counter);
 			transform.position = npos;
 		}
 		// Piece is eating another piece on it's path or targetfield
@@ -548,16 +539,14 @@ public class piece1 : MonoBehaviour
 		
 		foreach (GameObject o in count)
 		{
-			int p2 = o.GetComponent<piece1>().cField;
-			if (p2 == f)
+			if (o.GetComponent<piece1>().cField == f)
 			{
 				o.GetComponent<piece1>().cField = 0;
 				o.GetComponent<piece1>().road = 0;
 				o.GetComponent<piece1>().nearHome = false;
 				o.GetComponent<piece1>().pMode = game.PieceMode.start;
-				int pb;
 				string baseF = string.Empty;
-				pb = o.GetComponent<piece1>().baseField;
+				int pb = o.GetComponent<piece1>().baseField;
 				
 				switch (p)
 				{
@@ -640,8 +629,7 @@ public class piece1 : MonoBehaviour
 		
 		foreach (GameObject o in count)
 		{	
-			game.PieceMode p1 = o.GetComponent<piece1>().pMode;
-			if (p1 == game.PieceMode.ingame)
+			if (o.GetComponent<piece1>().pMode == game.PieceMode.ingame)
 			{
 				counter++;
 			}
@@ -672,8 +660,7 @@ public class piece1 : MonoBehaviour
 
 		foreach (GameObject o in count)
 		{	
-			bool move = o.GetComponent<piece1>().CanIMove(game.diceNo, p);
-			if (move == true)
+			if (o.GetComponent<piece1>().CanIMove(game.diceNo, p))
 			{
 				return true;
 			}
@@ -686,9 +673,7 @@ public class piece1 : MonoBehaviour
 	public int GetCPUHouseDist()
 	{
 		// Dice points left to the end of the track, used to rank CPU choices.
-		int dist = roadEnd-road;
-		
-		return dist;
+		return roadEnd-road;
 	}
 	
 	public bool CanCPUEat()

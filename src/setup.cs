@@ -53,62 +53,52 @@ public class setup : MonoBehaviour
 		GUI.Label(new Rect(70 , 490, 165, 40), pstatus[p1set], "info");
 		GUI.Label(new Rect(565, 490, 165, 40), pstatus[p4set], "info");
 
-		int p;		
-			
 		if(GUI.Button (new Rect (95, 192, 35, 40), "", "lbutton"))
 		{
-			p = p2set;
 			audio.PlayOneShot(navSound);
-			p2set = SelectPlayer(p, -1);
+			p2set = SelectPlayer(p2set, -1);
 		}
 
 		if(GUI.Button (new Rect (305, 192, 35, 40), "", "rbutton"))
 		{
-			p = p2set;
 			audio.PlayOneShot(navSound);
-			p2set = SelectPlayer(p, 1);
+			p2set = SelectPlayer(p2set, 1);
 		}
 		
 		if(GUI.Button (new Rect (30, 490, 35, 40), "", "lbutton"))
 		{
-			p = p1set;
 			audio.PlayOneShot(navSound);
-			p1set = SelectPlayer(p, -1);
+			p1set = SelectPlayer(p1set, -1);
 		}
 		
 		if(GUI.Button (new Rect (240, 490, 35, 40), "", "rbutton"))
 		{
-			p = p1set;
 			audio.PlayOneShot(navSound);
-			p1set = SelectPlayer(p, 1);
+			p1set = SelectPlayer(p1set, 1);
 		}
 
 		if(GUI.Button (new Rect (448, 192, 35, 40), "", "lbutton"))
 		{
-			p = p3set;
 			audio.PlayOneShot(navSound);
-			p3set = SelectPlayer(p, -1);
+			p3set = SelectPlayer(p3set, -1);
 		}
 		
 		if(GUI.Button (new Rect (660, 192, 35, 40), "",  "rbutton"))
 		{
-			p = p3set;
 			audio.PlayOneShot(navSound);
-			p3set = SelectPlayer(p, 1);
+			p3set = SelectPlayer(p3set, 1);
 		}
 				
 		if(GUI.Button (new Rect (525, 490, 35, 40), "", "lbutton"))
 		{
-			p = p4set;
 			audio.PlayOneShot(navSound);
-			p4set = SelectPlayer(p, -1);
+			p4set = SelectPlayer(p4set, -1);
 		}
 		
 		if(GUI.Button (new Rect (735, 490, 35, 40), "", "rbutton"))
 		{
-			p = p4set;
 			audio.PlayOneShot(navSound);
-			p4set = SelectPlayer(p, 1);
+			p4set = SelectPlayer(p4set, 1);
 		}
 
 
