@@ -122,18 +122,18 @@ public class dice : MonoBehaviour
 	public bool CheckForMove()
 	{
 		game.PlayerTurn p = game.PlayerTurn.P1;	
-		GameObject[] count = null;
+		GameObject[] pieces = null;
 		
 		switch (game.turn)
 		{
-			case game.PlayerTurn.P1 : count = GameObject.FindGameObjectsWithTag("P1"); p = game.PlayerTurn.P1; break;
-			case game.PlayerTurn.P2 : count = GameObject.FindGameObjectsWithTag("P2"); p = game.PlayerTurn.P2; break;
-			case game.PlayerTurn.P3 : count = GameObject.FindGameObjectsWithTag("P3"); p = game.PlayerTurn.P3; break;
-			case game.PlayerTurn.P4 : count = GameObject.FindGameObjectsWithTag("P4"); p = game.PlayerTurn.P4; break;
+			case game.PlayerTurn.P1 : pieces = GameObject.FindGameObjectsWithTag("P1"); p = game.PlayerTurn.P1; break;
+			case game.PlayerTurn.P2 : pieces = GameObject.FindGameObjectsWithTag("P2"); p = game.PlayerTurn.P2; break;
+			case game.PlayerTurn.P3 : pieces = GameObject.FindGameObjectsWithTag("P3"); p = game.PlayerTurn.P3; break;
+			case game.PlayerTurn.P4 : pieces = GameObject.FindGameObjectsWithTag("P4"); p = game.PlayerTurn.P4; break;
 		}
 
-		// count stays null if turn is not P1..P4, and then this loop throws.
-		foreach (GameObject o in count)
+		// pieces stays null if turn is not P1..P4, and then this loop throws.
+		foreach (GameObject o in pieces)
 		{	
 			if (o.GetComponent<piece1>().CanIMove(drop, p))
 			{

@@ -231,9 +231,9 @@ public class game : MonoBehaviour
 			case 4 : player = "P4"; break;
 		}
 		
-		GameObject[] count = GameObject.FindGameObjectsWithTag(player);
+		GameObject[] pieces = GameObject.FindGameObjectsWithTag(player);
 		
-		foreach (GameObject o in count)
+		foreach (GameObject o in pieces)
 		{	
 			if (o.GetComponent<piece1>().pMode == PieceMode.ingame)
 			{

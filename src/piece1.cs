@@ -56,7 +56,7 @@ public class piece1 : MonoBehaviour
 		if (nearHome && pMode == game.PieceMode.ingame)
 		{
 			// Check if all home-fields are occupied. If so, set to "pack" and remove pieces from selection
-			int p = 0 ;
+			int freeFields = 0;
 			int closeField = fieldLimit - cField;
 			
 			if (closeField> 0)
@@ -65,12 +65,12 @@ public class piece1 : MonoBehaviour
 				{
 					if (game.f[cField + i] == game.PlayerTurn.X)
 					{
-						p++;
+						freeFields++;
 					}
 				}
 			}
 			
-			if (p == 0)
+			if (freeFields == 0)
 			{
 				pMode = game.PieceMode.pack;
 			}
@@ -278,7 +278,7 @@ public class piece1 : MonoBehaviour
 		Vector3 pos;
 		
 		int len = lastField() + 1;
-		int piece = 0;
+		int hop = 0;
 		for (int i = 0 ; i < len; i++)
 		{
 			// Only fields that are empty at this point become hop points, so occupied fields along
@@ -286,8 +286,8 @@ public class piece1 : MonoBehaviour
 			if (game.f[FL[i]] == game.PlayerTurn.X)
 			{
 				pos = GameObject.FindWithTag(FL[i].ToString()).transform.position;
-				moveList[piece] = pos;
-				piece++;
+				moveList[hop] = pos;
+				hop++;
 			}
 		}
 		
@@ -321,10 +321,10 @@ public class piece1 : MonoBehaviour
 	private int lastMoveList()
 	{
 		int end = -1;
-		Vector3 default1 = new Vector3(0,0,0);
+		Vector3 empty = new Vector3(0,0,0);
 		for (int i = 0; i<6; i++)
 		{
-			if (moveList[i] != default1)
+			if (moveList[i] != empty)
 			{
 				end = i;
 			}
@@ -336,10 +336,10 @@ public class piece1 : MonoBehaviour
 	private int lengthMoveList()
 	{
 		int end = 0;
-		Vector3 default1 = new Vector3(0,0,0);
+		Vector3 empty = new Vector3(0,0,0);
 		for (int i = 0; i<6; i++)
 		{
-			if (moveList[i] != default1)
+			if (moveList[i] != empty)
 			{
 				end++;
 			}
@@ -535,9 +535,9 @@ public class piece1 : MonoBehaviour
 			case 4 : player = "P4"; break;
 		}
 		
-		GameObject[] count = GameObject.FindGameObjectsWithTag(player);
+		GameObject[] pieces = GameObject.FindGameObjectsWithTag(player);
 		
-		foreach (GameObject o in count)
+		foreach (GameObject o in pieces)
 		{
 			if (o.GetComponent<piece1>().cField == f)
 			{
@@ -625,9 +625,9 @@ public class piece1 : MonoBehaviour
 			case 4 : player = "P4"; break;
 		}
 		
-		GameObject[] count = GameObject.FindGameObjectsWithTag(player);
+		GameObject[] pieces = GameObject.FindGameObjectsWithTag(player);
 		
-		foreach (GameObject o in count)
+		foreach (GameObject o in pieces)
 		{	
 			if (o.GetComponent<piece1>().pMode == game.PieceMode.ingame)
 			{
@@ -648,17 +648,17 @@ public class piece1 : MonoBehaviour
 	public bool CheckForMove()
 	{
 		game.PlayerTurn p = game.PlayerTurn.P1;	
-		GameObject[] count = null;
+		GameObject[] pieces = null;
 		
 		switch (game.turn)
 		{
-			case game.PlayerTurn.P1 : count = GameObject.FindGameObjectsWithTag("P1"); p = game.PlayerTurn.P1; break;
-			case game.PlayerTurn.P2 : count = GameObject.FindGameObjectsWithTag("P2"); p = game.PlayerTurn.P2; break;
-			case game.PlayerTurn.P3 : count = GameObject.FindGameObjectsWithTag("P3"); p = game.PlayerTurn.P3; break;
-			case game.PlayerTurn.P4 : count = GameObject.FindGameObjectsWithTag("P4"); p = game.PlayerTurn.P4; break;
+			case game.PlayerTurn.P1 : pieces = GameObject.FindGameObjectsWithTag("P1"); p = game.PlayerTurn.P1; break;
+			case game.PlayerTurn.P2 : pieces = GameObject.FindGameObjectsWithTag("P2"); p = game.PlayerTurn.P2; break;
+			case game.PlayerTurn.P3 : pieces = GameObject.FindGameObjectsWithTag("P3"); p = game.PlayerTurn.P3; break;
+			case game.PlayerTurn.P4 : pieces = GameObject.FindGameObjectsWithTag("P4"); p = game.PlayerTurn.P4; break;
 		}
 
-		foreach (GameObject o in count)
+		foreach (GameObject o in pieces)
 		{	
 			if (o.GetComponent<piece1>().CanIMove(game.diceNo, p))
 			{
@@ -737,10 +737,10 @@ public class piece1 : MonoBehaviour
 	/// </summary>
 	public bool IsCPUHouse()
 	{
-		int Cf = GetTargetField(cField, game.diceNo);
+		int cf = GetTargetField(cField, game.diceNo);
 		for (int i = 0; i < 4 ; i++)
 		{
-			if (Cf == homeFields[i])
+			if (cf == homeFields[i])
 			{
 				return true;
 			}
