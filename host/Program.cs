@@ -1,6 +1,6 @@
 // The host: the one short example that does the engine's part. It builds the three scenes the
 // scripts name, with the objects and Inspector values they look up and blank placeholder art,
-// opens MainMenu, then plays the commands read from standard input (shared/JOBS.md lists them).
+// opens MainMenu, then plays the commands read from standard input (the README lists them).
 // An argument names the store the build is for: Google (the default), Amazon or Nook.
 using System;
 using System.Globalization;

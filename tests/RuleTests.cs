@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on, on the board the host builds.</summary>
+/// <summary>The rules the game rests on, on the board the host builds.</summary>
 public class RuleTests
 {
 	/// <summary>Puts the piece on the field in that mode, as a finished move leaves it.</summary>

@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of shared/JOBS.md, played through the host as a player plays it.</summary>
-public class JobTests
+/// <summary>What a player does, each played through the host as a player plays it.</summary>
+public class GameTests
 {
 	static void InOrder(string text, params string[] parts)
 	{
