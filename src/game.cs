@@ -75,13 +75,13 @@ public class game : MonoBehaviour
 		
 		if (GameGUI.started == true)
 		{
-			setup ss = GameObject.Find("setup").GetComponent<setup>();
+			setup setupScript = GameObject.Find("setup").GetComponent<setup>();
 			// players uses indexes 1..4, so the Inspector array needs at least five entries.
-			players[1] = (Player)ss.p1set;
-			players[2] = (Player)ss.p2set;
-			players[3] = (Player)ss.p3set;
-			players[4] = (Player)ss.p4set;
-			turn = (PlayerTurn)ss.gTurn;
+			players[1] = (Player)setupScript.p1set;
+			players[2] = (Player)setupScript.p2set;
+			players[3] = (Player)setupScript.p3set;
+			players[4] = (Player)setupScript.p4set;
+			turn = (PlayerTurn)setupScript.gTurn;
 			winner = PlayerTurn.X;
 			f = new PlayerTurn[57];		
 		}	

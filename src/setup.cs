@@ -115,15 +115,15 @@ public class setup : MonoBehaviour
 			else			if (p4set > 0)
 						gTurn = 4;
 				
-						int cn = 0;				
-						if (p1set > 0) 		cn++;
-						if (p2set > 0) 		cn++;
-						if (p3set > 0)		cn++;
-						if (p4set > 0)		cn++;
+						int activeSeats = 0;				
+						if (p1set > 0) 		activeSeats++;
+						if (p2set > 0) 		activeSeats++;
+						if (p3set > 0)		activeSeats++;
+						if (p4set > 0)		activeSeats++;
 
 			audio.PlayOneShot(navSound);
 
-						if (cn > 1) {
+						if (activeSeats > 1) {
 								GameGUI.showWin = false;
 			    				GameGUI.gamePlaying = true;
 								TransitionManager.Instance.LoadScene("LudoGame", true);

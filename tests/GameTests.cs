@@ -85,7 +85,7 @@ public class GameTests
 		Assert.Equal(4, shown.Split("[sound] piece").Length - 1);
 		InOrder(shown, "turn P2", "P1: start 0, ingame 5");
 		Assert.Equal(GameObject.FindWithTag("5").transform.position, Play.Piece("P1", 1).transform.position);
-		Assert.Equal(0, (int)game.f[1]);
+		Assert.Equal(game.PlayerTurn.X, game.f[1]);
 	}
 
 	[Fact]
